@@ -12,6 +12,7 @@ public class Spider_script : MonoBehaviour {
     public AudioSource AS;
     public int strength;
     public bool dead;
+    public Spider_Spawner SS;
 
     private int checkpoint;
     private Transform target;

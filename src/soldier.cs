@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class soldier : MonoBehaviour {
+
+	public Spider_script TS;
+}
