@@ -40,7 +40,7 @@ public class Spider_script : MonoBehaviour {
         }
 
         // Death needs health to land exactly on 0, as from a head shot.
-        if (health == 0)
+        if (health == 0 && !dead)
         {
             Die();
         }

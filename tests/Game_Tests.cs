@@ -103,6 +103,7 @@ public class Game_Tests {
 		first.hit_spot("body");
 		first.hit_spot("body");
 		second.hit_spot("head");
+		second.hit_spot("head");
 		Equal("Head Shot", GameObject.Find("MSG").GetComponent<msg_to_user>().msg);
 		Equal(2, manager.kills);
 		True(second.dead && !second.walking && second.AS.played);
