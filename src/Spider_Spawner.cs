@@ -14,8 +14,7 @@ public class Spider_Spawner : MonoBehaviour {
 	/// </summary>
 	public void spawn_spider(){
 		spawned = true;
-		GameObject instSpider;
-		instSpider = Instantiate(spider, transform.position, transform.rotation) as GameObject;
+		GameObject instSpider = Instantiate(spider, transform.position, transform.rotation);
 		// Hands the new spider a reference back to this spawner.
 		instSpider.GetComponent<soldier>().TS.SS = GetComponent<Spider_Spawner>();
 	}

@@ -12,7 +12,7 @@ namespace UnityEngine {
 	public class Object {
 		public string name;
 
-		public static Object Instantiate(GameObject original, Vector3 position, Quaternion rotation){
+		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation){
 			var copy = new GameObject(original.name + "(Clone)") { components = original.components.Select(c => (Component)c.MemberwiseClone()).ToList() };
 			foreach (var c in copy.components){
 				c.gameObject = copy;
